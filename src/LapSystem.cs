@@ -1,0 +1,97 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts player laps on the finish trigger and decides win or loss and finishing place.
+/// </summary>
+public class LapSystem : MonoBehaviour {
+	
+	public Text Lapcounter;
+	public static int Lnum;
+	public static int PlayerPosition;
+
+	void Start ()
+    {
+        Lnum = 0;
+        PlayerPosition = 0;
+        Knockout_Cycle.Counter = 0;
+		// Shows the lap target here; Update then rewrites it as "laps/target" every frame.
+		Lapcounter.text = (GuiController.rand)+"";
+	}
+	
+	void OnTriggerEnter (Collider col)
+    {
+        // Every swimmer's crossing counts, which assumes six swimmers pass the line once per lap.
+        Knockout_Cycle.Counter++;
+        Debug.Log(col.name + ":Knock :" + Knockout_Cycle.Counter + ":PlayerPos : " + PlayerPosition + "GuiController.rand:" + GuiController.rand + "Lnum:" + Lnum);
+        if (col.transform.tag == "Player" && !GuiController.missionComplete && !GuiController.gameOver)
+		{
+			Lnum++;
+		}
+        if (LevelSelection_Script.modeSelection == "ChampionShip")
+        {
+            Debug.Log("GuiController.rand :" + GuiController.rand + "Lnum :"+ Lnum);
+            if (GuiController.rand == Lnum && (col.gameObject.name.Contains("Player")))
+            {
+                //5*(lnum-1) + lnum// 10+2
+                if (Knockout_Cycle.Counter == (5 * (Lnum - 1) + Lnum))
+                {
+                    GuiController.missionComplete = true;
+                }
+                else
+                {
+                    GuiController.gameOver = true;
+                }
+                // Place is this lap's crossings: total 9 on lap 2 gives 9-6=3rd.
+                if(Lnum > 1)
+                {
+                    PlayerPosition = Knockout_Cycle.Counter - 6*(Lnum - 1);
+                }
+                else
+                {
+                    PlayerPosition = Knockout_Cycle.Counter;
+                }
+                
+                Debug.Log("PlayerLabel Pos : " + PlayerPosition);
+            }
+        }
+        if (LevelSelection_Script.modeSelection == "FreeStyle")
+        {
+            if (GuiController.rand == Lnum && (col.gameObject.name.Contains("Player")))
+            {
+                //5*(lnum-1) + lnum// 10+2
+                if (Knockout_Cycle.Counter == (5 * (Lnum - 1) + Lnum))
+                {
+                    GuiController.missionComplete = true;
+                }
+                else
+                {
+                    GuiController.gameOver = true;
+                }
+                if (Lnum > 1)
+                {
+                    PlayerPosition = Knockout_Cycle.Counter - 6 * (Lnum - 1);
+                }
+                else
+                {
+                    PlayerPosition = Knockout_Cycle.Counter;
+                }
+
+                Debug.Log("PlayerLabel Pos : " + PlayerPosition);
+            }
+        }
+	}
+
+
+
+    void Update()
+    {
+        if(GuiController.gameOver || GuiController.missionComplete)
+        {
+            // Once the race ends, the trigger is switched off so further crossings don't change
+            // the place.
+            transform.GetComponent<Collider>().enabled = false;
+        }
+        Lapcounter.text = Lnum + "/" + GuiController.rand + "";
+    }
+}
