@@ -122,9 +122,8 @@ public class MenuTests : GameTest
         Wait(1.1f);
         Click("ChampionShip");
         Assert.True(Shown("ChampionShipRounds"));
-        Assert.Equal("ChampionShip", LevelSelection_Script.modeSelection);
+        Assert.False(Shown("ModeSelection"));
         Restart(null);
-        UnityEngine.SceneManagement.Scenes.Register("GamePlay", () => new GameObject("Nothing"));
         ToSelection();
         Click("Play");
         Wait(1.1f);
@@ -133,7 +132,7 @@ public class MenuTests : GameTest
         Assert.False(Shown("ModeSelection"));
         Wait(1.6f);
         Assert.True(Logged("[scene GamePlay loaded]"));
-        Assert.True(Shown("Nothing"));
+        Assert.Equal("FreeStyle", LevelSelection_Script.modeSelection);
     }
 
     [Fact]
