@@ -163,19 +163,19 @@ public class RaceTests : GameTest
     {
         ToRace("FreeStyle");
         var button = Find("SpeedButton").GetComponent<TouchButtonlogic>();
-        button.SpeedButtonDown();
         string seen = "";
-        for (int i = 0; i < 100; i++)
+        void Record()
         {
-            Engine.Frame();
-            if (!seen.EndsWith(TouchButtonlogic.speed + ",")) seen += TouchButtonlogic.speed + ",";
+            for (int i = 0; i < 100; i++)
+            {
+                Engine.Frame();
+                if (!seen.EndsWith(TouchButtonlogic.speed + ",")) seen += TouchButtonlogic.speed + ",";
+            }
         }
+        button.SpeedButtonDown();
+        Record();
         button.SpeedButtonUp();
-        for (int i = 0; i < 100; i++)
-        {
-            Engine.Frame();
-            if (!seen.EndsWith(TouchButtonlogic.speed + ",")) seen += TouchButtonlogic.speed + ",";
-        }
+        Record();
         Assert.Equal("4,6,8,12,8,6,4,", seen);
     }
 
