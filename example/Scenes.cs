@@ -218,13 +218,14 @@ public static class Scenes
         {
             var rival = enemies[i] = Obj("Peggy_Changed (" + (i + 1) + ")");
             var lane = Lane(i + 1);
-            Box(rival, lane.nodes[0], new Vector3(0.5f, 0.5f, 0.5f));
+            rival.transform.position = lane.nodes[0];
             var ai = rival.AddComponent<AIAnimator>();
             ai.spline = lane;
             ai.wrapMode = WrapMode.Loop;
             ai.speed = rivalSpeeds[i];
             rival.AddComponent<Animator>();
-            models[i] = Obj(rivalModels[i], rival);
+            // The model carries the rival's collider, so a rival that Knockout_Cycle hides crosses no line.
+            Box(models[i] = Obj(rivalModels[i], rival), lane.nodes[0], new Vector3(0.5f, 0.5f, 0.5f));
         }
         gui.enemies = enemies;
 

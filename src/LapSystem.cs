@@ -21,7 +21,8 @@ public class LapSystem : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider col)
     {
-        // Every swimmer's crossing counts, which assumes six swimmers pass the line once per lap.
+        // Every swimmer's crossing counts, so each swimmer in the race passes the line once per lap:
+        // six, less the rivals that a championship has knocked out and hidden.
         Knockout_Cycle.Counter++;
         Debug.Log(col.name + ":Knock :" + Knockout_Cycle.Counter + ":PlayerPos : " + PlayerPosition + "GuiController.rand:" + GuiController.rand + "Lnum:" + Lnum);
         if (col.transform.tag == "Player" && !GuiController.missionComplete && !GuiController.gameOver)
@@ -33,8 +34,9 @@ public class LapSystem : MonoBehaviour {
             Debug.Log("GuiController.rand :" + GuiController.rand + "Lnum :"+ Lnum);
             if (GuiController.rand == Lnum && (col.gameObject.name.Contains("Player")))
             {
-                //5*(lnum-1) + lnum// 10+2
-                if (Knockout_Cycle.Counter == (5 * (Lnum - 1) + Lnum))
+                // Knockout_Cycle hides the rival of each of these keys that is set.
+                int swimmers = 6 - PlayerPrefs.GetInt("Cycle 2") - PlayerPrefs.GetInt("Cycle 4") - PlayerPrefs.GetInt("Cycle 3") - PlayerPrefs.GetInt("Cycle 5");
+                if (Knockout_Cycle.Counter == ((swimmers - 1) * (Lnum - 1) + Lnum))
                 {
                     GuiController.missionComplete = true;
                 }
@@ -42,10 +44,10 @@ public class LapSystem : MonoBehaviour {
                 {
                     GuiController.gameOver = true;
                 }
-                // Place is this lap's crossings: total 9 on lap 2 gives 9-6=3rd.
+                // Place is this lap's crossings: total 9 on lap 2 with six swimmers gives 9-6=3rd.
                 if(Lnum > 1)
                 {
-                    PlayerPosition = Knockout_Cycle.Counter - 6*(Lnum - 1);
+                    PlayerPosition = Knockout_Cycle.Counter - swimmers*(Lnum - 1);
                 }
                 else
                 {

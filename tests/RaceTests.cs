@@ -99,6 +99,10 @@ public class RaceTests : GameTest
         Assert.False(Shown("Dalmatian"));
         Assert.True(Shown("dog1"));
         Assert.True(Find("Player").GetComponent<Animator>().GetBool("Scuba swim"));
+        // Five swim round 2, and the player who finishes first of them wins it.
+        Race(tapping: true);
+        Assert.True(GuiController.missionComplete);
+        Assert.Equal("1st", TextOf("Place"));
     }
 
     [Fact]
