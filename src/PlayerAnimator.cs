@@ -24,6 +24,7 @@ public class PlayerAnimator : MonoBehaviour
     public WrapMode wrapMode = WrapMode.Once;
     public float speed = 1f;
     public float speedAdded = 1f;
+    private bool tapped;
 
     /// <summary>
     /// Runs every 10 seconds after a 6 second delay. A coin flip decides whether this cycle mutes
@@ -64,16 +65,18 @@ public class PlayerAnimator : MonoBehaviour
         // num is sampled before passedTime advances, so position uses the old value while rotation
         // uses the new one plus rotationOffset.
         float num = SplineUtils.WrapValue(this.passedTime, 0f, 1f, this.wrapMode);
-        // Only the frame a press begins counts as a boost; holding the button does not.
-        if (Input.GetMouseButtonDown(0))
+        // Only a press that Update saw begin counts as a boost, in one physics step; holding the
+        // button does not.
+        if (this.tapped)
         {
+            this.tapped = false;
             this.SpeedBool = true;
-            this.passedTime += Time.smoothDeltaTime * (this.speed + this.speedAdded);
+            this.passedTime += Time.fixedDeltaTime * (this.speed + this.speedAdded);
         }
         else
         {
             this.SpeedBool = false;
-            this.passedTime += Time.smoothDeltaTime * this.speed;
+            this.passedTime += Time.fixedDeltaTime * this.speed;
         }
         if (this.SpeedBool)
         {
@@ -81,7 +84,7 @@ public class PlayerAnimator : MonoBehaviour
             // changes up to 1, so above 1 it stays at 0.04.
             if (this.timeGame <= 5f)
             {
-                this.timeGame += Time.smoothDeltaTime * 2f;
+                this.timeGame += Time.fixedDeltaTime * 2f;
                 if (this.timeGame <= 0.1f)
                 {
                     this.speedAdded = 0.02f;
@@ -111,7 +114,7 @@ public class PlayerAnimator : MonoBehaviour
             // to 0.02.
             if (this.timeGame >= 0f)
             {
-                this.timeGame -= Time.smoothDeltaTime * 2f;
+                this.timeGame -= Time.fixedDeltaTime * 2f;
             }
             if (this.timeGame <= 0.1f)
             {
@@ -156,6 +159,7 @@ public class PlayerAnimator : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            this.tapped = true;
             if (this.counter <= 5f)
             {
                 this.counter += 13f * Time.deltaTime;

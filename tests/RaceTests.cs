@@ -56,7 +56,8 @@ public class RaceTests : GameTest
         float plain = before - player.position.x;
         before = player.position.x;
         Host.Tap(1);
-        Assert.True(before - player.position.x > 2 * plain);
+        Engine.Frame();
+        Assert.True(before - player.position.x > 3 * plain);
         Assert.True(Shown("SpeedLight 1"));
         Host.Tap(15);
         Assert.True(Shown("SpeedLight 4") || Shown("SpeedLight 5"));
@@ -68,6 +69,22 @@ public class RaceTests : GameTest
         Wait(0.1f);
         Assert.InRange(GuiController.rand, 2, 4);
         Assert.Equal("0/" + GuiController.rand, TextOf("LapCounter"));
+        // A tap every 0.04 s for a second swims as far at 50, 100 or 25 frames a second.
+        float[] frameSeconds = { 0.02f, 0.01f, 0.04f }, swum = new float[3];
+        for (int rate = 0; rate < 3; rate++)
+        {
+            Restart(null);
+            ToRace("FreeStyle");
+            Wait(4.5f);
+            Engine.FrameSeconds = frameSeconds[rate];
+            var swimmer = Find("Player").GetComponent<PlayerAnimator>();
+            float start = swimmer.passedTime;
+            for (int i = 0; i < 25; i++) { Input.Press(); Wait(0.04f); }
+            Wait(0.4f);
+            swum[rate] = swimmer.passedTime - start;
+        }
+        Assert.Equal(swum[0], swum[1], 4);
+        Assert.Equal(swum[0], swum[2], 4);
     }
 
     [Fact]
