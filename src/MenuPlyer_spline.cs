@@ -13,7 +13,7 @@ public class MenuPlyer_spline : MonoBehaviour {
 	
 	void FixedUpdate ( ) 
 	{
-		passedTime += Time.smoothDeltaTime * speed;
+		passedTime += Time.fixedDeltaTime * speed;
 		// passedTime grows without bound, and WrapValue folds it into 0..1 according to wrapMode.
 		float wrapTime = SplineUtils.WrapValue(passedTime + offSet, 0f, 1f, wrapMode);
 		transform.rotation = spline.GetOrientationOnSpline(SplineUtils.WrapValue(passedTime + rotationOffset, 0f, 1f, wrapMode));
