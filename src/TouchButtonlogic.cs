@@ -26,13 +26,13 @@ public class TouchButtonlogic : MonoBehaviour
             if (this.timeGame >= 0f)
             {
                 this.timeGame -= Time.smoothDeltaTime * 2f;
+                // speed is 0 up to 0.5, 4 up to 0.7, 6 up to 1, 8 up to 2 and 12 up to 3. Above 3 it
+                // keeps the previous value.
                 if (this.timeGame <= 0.5f)
                 {
                     speed = 0f;
                 }
-                // speed is 4 up to 0.7, 6 up to 1, 8 up to 2 and 12 up to 3. Above 3 it keeps the
-                // previous value.
-                if (this.timeGame <= 0.7f)
+                else if (this.timeGame <= 0.7f)
                 {
                     speed = 4f;
                 }
@@ -57,7 +57,7 @@ public class TouchButtonlogic : MonoBehaviour
             {
                 speed = 0f;
             }
-            if (this.timeGame <= 0.7f)
+            else if (this.timeGame <= 0.7f)
             {
                 speed = 4f;
             }

@@ -197,7 +197,7 @@ public class RaceTests : GameTest
         Record();
         button.SpeedButtonUp();
         Record();
-        Assert.Equal("4,6,8,12,8,6,4,", seen);
+        Assert.Equal("0,4,6,8,12,8,6,4,0,", seen);
     }
 
     [Fact]
