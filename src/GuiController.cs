@@ -347,9 +347,7 @@ public class GuiController : MonoBehaviour {
 			{
 				txt_playerPosition.text = LapSystem.PlayerPosition+ "st";
 			}
-            // Starts a fresh if, so place 1 also reaches the final else and gets "1th" on the
-            // game-over label.
-            if (LapSystem.PlayerPosition == 2)
+            else if (LapSystem.PlayerPosition == 2)
 			{
 				go_txt_playerPosition.text = LapSystem.PlayerPosition+ "nd";
 			}
