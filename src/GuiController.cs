@@ -56,7 +56,7 @@ public class GuiController : MonoBehaviour {
     /// <summary>
     /// Lap count for the race; LapSystem compares its lap counter against this value.
     /// </summary>
-    public static int rand;
+    public static int totalLaps;
 
     public GameObject[] flags;
 
@@ -192,11 +192,11 @@ public class GuiController : MonoBehaviour {
         // championship always uses 2.
         if (LevelSelection_Script.modeSelection == "FreeStyle")
         {
-            rand = Random.Range(2, 5);
+            totalLaps = Random.Range(2, 5);
         }
         else if (LevelSelection_Script.modeSelection == "ChampionShip")
         {
-            rand = 2;
+            totalLaps = 2;
         }
         
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", false);

@@ -16,7 +16,7 @@ public class LapSystem : MonoBehaviour {
         PlayerPosition = 0;
         Knockout_Cycle.Counter = 0;
 		// Shows the lap target here; Update then rewrites it as "laps/target" every frame.
-		Lapcounter.text = (GuiController.rand)+"";
+		Lapcounter.text = (GuiController.totalLaps)+"";
 	}
 	
 	void OnTriggerEnter (Collider col)
@@ -24,15 +24,15 @@ public class LapSystem : MonoBehaviour {
         // Every swimmer's crossing counts, so each swimmer in the race passes the line once per lap:
         // six, less the rivals that a championship has knocked out and hidden.
         Knockout_Cycle.Counter++;
-        Debug.Log(col.name + ":Knock :" + Knockout_Cycle.Counter + ":PlayerPos : " + PlayerPosition + "GuiController.rand:" + GuiController.rand + "Lnum:" + Lnum);
+        Debug.Log(col.name + ":Knock :" + Knockout_Cycle.Counter + ":PlayerPos : " + PlayerPosition + "GuiController.totalLaps:" + GuiController.totalLaps + "Lnum:" + Lnum);
         if (col.transform.tag == "Player" && !GuiController.missionComplete && !GuiController.gameOver)
 		{
 			Lnum++;
 		}
         if (LevelSelection_Script.modeSelection == "ChampionShip")
         {
-            Debug.Log("GuiController.rand :" + GuiController.rand + "Lnum :"+ Lnum);
-            if (GuiController.rand == Lnum && (col.gameObject.name.Contains("Player")))
+            Debug.Log("GuiController.totalLaps :" + GuiController.totalLaps + "Lnum :"+ Lnum);
+            if (GuiController.totalLaps == Lnum && (col.gameObject.name.Contains("Player")))
             {
                 // Knockout_Cycle hides the rival of each of these keys that is set.
                 int swimmers = 6 - PlayerPrefs.GetInt("Cycle 2") - PlayerPrefs.GetInt("Cycle 4") - PlayerPrefs.GetInt("Cycle 3") - PlayerPrefs.GetInt("Cycle 5");
@@ -59,7 +59,7 @@ public class LapSystem : MonoBehaviour {
         }
         if (LevelSelection_Script.modeSelection == "FreeStyle")
         {
-            if (GuiController.rand == Lnum && (col.gameObject.name.Contains("Player")))
+            if (GuiController.totalLaps == Lnum && (col.gameObject.name.Contains("Player")))
             {
                 //5*(lnum-1) + lnum// 10+2
                 if (Knockout_Cycle.Counter == (5 * (Lnum - 1) + Lnum))
@@ -94,6 +94,6 @@ public class LapSystem : MonoBehaviour {
             // the place.
             transform.GetComponent<Collider>().enabled = false;
         }
-        Lapcounter.text = Lnum + "/" + GuiController.rand + "";
+        Lapcounter.text = Lnum + "/" + GuiController.totalLaps + "";
     }
 }

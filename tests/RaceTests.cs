@@ -67,8 +67,8 @@ public class RaceTests : GameTest
         Restart(null);
         ToRace("FreeStyle");
         Wait(0.1f);
-        Assert.InRange(GuiController.rand, 2, 4);
-        Assert.Equal("0/" + GuiController.rand, TextOf("LapCounter"));
+        Assert.InRange(GuiController.totalLaps, 2, 4);
+        Assert.Equal("0/" + GuiController.totalLaps, TextOf("LapCounter"));
         // A tap every 0.04 s for a second swims as far at 50, 100 or 25 frames a second.
         float[] frameSeconds = { 0.02f, 0.01f, 0.04f }, swum = new float[3];
         for (int rate = 0; rate < 3; rate++)
