@@ -457,7 +457,7 @@ public class GuiController : MonoBehaviour {
         {
             Debug.Log(PlayerPrefs.GetInt("debugValue"));
             GameObject.Find("failvideo").GetComponent<RectTransform>().localScale = new Vector2(1, 1);
-            StartCoroutine(renable(GameObject.Find("failvideo")));
+            StartCoroutine(hideAfterASecond(GameObject.Find("failvideo")));
         }
 
         // This wait does not retry the show; it only ends the coroutine once an ad is ready.
@@ -486,7 +486,7 @@ public class GuiController : MonoBehaviour {
             if (GameObject.Find("congo"))
             {
                 GameObject.Find("congo").GetComponent<RectTransform>().localScale = new Vector2(1, 1);
-                StartCoroutine(renable(GameObject.Find("congo")));
+                StartCoroutine(hideAfterASecond(GameObject.Find("congo")));
             }
 		}
        
@@ -496,7 +496,7 @@ public class GuiController : MonoBehaviour {
     /// <summary>
     /// Hides the object again by scaling it to zero one second later, without deactivating it.
     /// </summary>
-    IEnumerator renable(GameObject obj)
+    IEnumerator hideAfterASecond(GameObject obj)
     {
         yield return new WaitForSeconds(1.0f);
         obj.GetComponent<RectTransform>().localScale = new Vector2(0, 0);

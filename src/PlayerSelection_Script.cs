@@ -235,7 +235,7 @@ public class PlayerSelection_Script : MonoBehaviour
             if (GameObject.Find("congo"))
             {
                 GameObject.Find("congo").transform.localScale = new Vector2(1f, 1f);
-                StartCoroutine(renable(GameObject.Find("congo")));
+                StartCoroutine(hideAfterASecond(GameObject.Find("congo")));
             }
         }
     }
@@ -243,7 +243,7 @@ public class PlayerSelection_Script : MonoBehaviour
     /// <summary>
     /// Hides obj again one second after it was shown by scaling.
     /// </summary>
-    private IEnumerator renable(GameObject obj)
+    private IEnumerator hideAfterASecond(GameObject obj)
     {
         yield return new WaitForSeconds(1f);
         obj.transform.localScale = new Vector2(0f, 0f);
@@ -328,7 +328,7 @@ public class PlayerSelection_Script : MonoBehaviour
         else if (GameObject.Find("failvideo"))
         {
             GameObject.Find("failvideo").transform.localScale = new Vector2(1f, 1f);
-            StartCoroutine(renable(GameObject.Find("failvideo")));
+            StartCoroutine(hideAfterASecond(GameObject.Find("failvideo")));
         }
         while (!Advertisement.IsReady())
         {
