@@ -15,9 +15,9 @@ public class AIAnimator : MonoBehaviour
 
     private void FixedUpdate()
     {
-        float num = SplineUtils.WrapValue(this.passedTime, 0f, 1f, this.wrapMode);
+        float wrapTime = SplineUtils.WrapValue(this.passedTime, 0f, 1f, this.wrapMode);
         this.passedTime += Time.fixedDeltaTime * this.speed;
         base.transform.rotation = this.spline.GetOrientationOnSpline(SplineUtils.WrapValue(this.passedTime + this.rotationOffset, 0f, 1f, this.wrapMode));
-        base.transform.position = this.spline.GetPositionOnSpline(num) - (base.transform.right * (this.spline.GetCustomValueOnSpline(num) * 0.5f));
+        base.transform.position = this.spline.GetPositionOnSpline(wrapTime) - (base.transform.right * (this.spline.GetCustomValueOnSpline(wrapTime) * 0.5f));
     }
 }

@@ -42,29 +42,28 @@ public class PlayerAnimator : MonoBehaviour
     /// </summary>
     private IEnumerator AudioOneToAudioTwo()
     {
-        int num;
         if (this.rand == 0)
         {
-            for (num = 0; num <= (this.audio1Resources.Length - 1); num++)
+            for (int i = 0; i <= (this.audio1Resources.Length - 1); i++)
             {
-                this.audio1Resources[num].GetComponent<AudioSource>().enabled = false;
+                this.audio1Resources[i].GetComponent<AudioSource>().enabled = false;
             }
         }
         yield return new UnityEngine.WaitForSeconds(8f);
         if (this.rand == 0)
         {
-            for (num = 0; num <= (this.audio1Resources.Length - 1); num++)
+            for (int i = 0; i <= (this.audio1Resources.Length - 1); i++)
             {
-                this.audio1Resources[num].GetComponent<AudioSource>().enabled = true;
+                this.audio1Resources[i].GetComponent<AudioSource>().enabled = true;
             }
         }
     }
 
     private void FixedUpdate()
     {
-        // num is sampled before passedTime advances, so position uses the old value while rotation
-        // uses the new one plus rotationOffset.
-        float num = SplineUtils.WrapValue(this.passedTime, 0f, 1f, this.wrapMode);
+        // wrapTime is sampled before passedTime advances, so position uses the old value while
+        // rotation uses the new one plus rotationOffset.
+        float wrapTime = SplineUtils.WrapValue(this.passedTime, 0f, 1f, this.wrapMode);
         // Only a press that Update saw begin counts as a boost, in one physics step; holding the
         // button does not.
         if (this.tapped)
@@ -140,7 +139,7 @@ public class PlayerAnimator : MonoBehaviour
         base.transform.rotation = this.spline.GetOrientationOnSpline(SplineUtils.WrapValue(this.passedTime + this.rotationOffset, 0f, 1f, this.wrapMode));
         // Shifts the position sideways along the player's right axis by half the spline's custom
         // value at that point.
-        base.transform.position = this.spline.GetPositionOnSpline(num) - (base.transform.right * (this.spline.GetCustomValueOnSpline(num) * 0.5f));
+        base.transform.position = this.spline.GetPositionOnSpline(wrapTime) - (base.transform.right * (this.spline.GetCustomValueOnSpline(wrapTime) * 0.5f));
     }
 
     private void Start()
