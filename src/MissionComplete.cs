@@ -42,15 +42,15 @@ public class MissionComplete : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("SelectLevel") == 6){
 			missionCompleteBonus = 1400;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (timeBonus*10));
 		}
 		else if(PlayerPrefs.GetInt("SelectLevel") == 7){
 			missionCompleteBonus = 1600;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (timeBonus*10));
 		}
 		else if(PlayerPrefs.GetInt("SelectLevel") == 8){
 			missionCompleteBonus = 1800;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (timeBonus*10));
 		}
 
 		// Advances SelectLevel, capped at 8, then unlocks the level after it. From level 2 this
