@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 /// <summary>
 /// Each country button stores its ID under the PlayerPrefs key countryID.
@@ -18,8 +17,6 @@ public class Country_Selection : MonoBehaviour {
 		PlayerPrefs.SetInt("countryID", 1);
 	}
 
-	private static Dictionary<string,int> al = new Dictionary<string, int>();
-	
 	// Update is called once per frame
 
 	void Update () {

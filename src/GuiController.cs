@@ -467,9 +467,6 @@ public class GuiController : MonoBehaviour {
 
     public void ShowAd()
     {
-        string zone = "rewardedVideo";
-        if (string.IsNullOrEmpty(zone))
-            zone = null;
         ShowOptions options = new ShowOptions();
         options.resultCallback = HandleShowResult;
         StartCoroutine(ShowAdWhenReady(options));

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.Advertisements;
-using System.Collections.Generic;
 
 /// <summary>
 /// Main menu: keeps the screen awake, resets the knockout counter and routes the Play, Rate and
@@ -14,8 +13,6 @@ public class MainMenu_Script : MonoBehaviour {
     public GameObject Menu;
 	public GameObject selectionbikes;
     public GameObject startappsplash;
-
-    private static Dictionary<string, int> am;
 
     void Start()
     {

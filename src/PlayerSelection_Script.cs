@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -35,7 +34,6 @@ public class PlayerSelection_Script : MonoBehaviour
     public Text totalScore;
     public Text infoText;
     public GameObject startappInterstial;
-    private static Dictionary<string, int> an;
 
     private void Awake()
     {
@@ -415,9 +413,6 @@ public class PlayerSelection_Script : MonoBehaviour
         {
             BIKEIndex = 0;
         }
-        for (int i = 0; i <= (this.BIKEMeshObjs.Length - 1); i++)
-        {
-        }
         this.BIKEMeshObjs[BIKEIndex].SetActive(true);
         this.showBIKEINFO();
     }
@@ -429,9 +424,6 @@ public class PlayerSelection_Script : MonoBehaviour
         if (BIKEIndex < 0)
         {
             BIKEIndex = this.BIKEMeshObjs.Length - 1;
-        }
-        for (int i = 0; i <= (this.BIKEMeshObjs.Length - 1); i++)
-        {
         }
         this.BIKEMeshObjs[BIKEIndex].SetActive(true);
         this.showBIKEINFO();
